@@ -8,6 +8,7 @@ namespace update
     {
         static void Main(string[] args)
         {
+            string url = Environment.GetEnvironmentVariable("UPDATE_URL") ?? "https://updates.example/app-updater/raw/main/";
             Console.Title = "update";
             Console.WriteLine("Prepairing for update...");
             System.Threading.Thread.Sleep(1150);
@@ -23,21 +24,21 @@ namespace update
             {
                 
                 Console.WriteLine("Downloading : roq.exe");
-                web.DownloadFile("https://updates.example/app-updater/raw/main/roq.exe", "roq.exe");
+                web.DownloadFile(url + "roq.exe", "roq.exe");
                 
             }
             using (WebClient web1 = new WebClient())
             {
 
                 Console.WriteLine("Downloading : compiler.exe");
-                web1.DownloadFile("https://updates.example/app-updater/raw/main/compiler.exe", "compiler.exe");
+                web1.DownloadFile(url + "compiler.exe", "compiler.exe");
 
             }
             using (WebClient web2 = new WebClient())
             {
 
                 Console.WriteLine("Downloading : dll");
-                web2.DownloadFile("https://updates.example/app-updater/raw/main/Siticone.Desktop.UI.dll", "Siticone.Desktop.UI.dll");
+                web2.DownloadFile(url + "Siticone.Desktop.UI.dll", "Siticone.Desktop.UI.dll");
 
             }
             using (WebClient web3 = new WebClient())
@@ -47,7 +48,7 @@ namespace update
                     File.Delete(Environment.CurrentDirectory + @"\data\version");
                 }
                 Console.WriteLine("Downloading : version");
-                web3.DownloadFile("https://raw.updates.example/app-updater/main/version", "version");
+                web3.DownloadFile(url + "version", "version");
                 System.IO.File.Move(Environment.CurrentDirectory + @"\version", Environment.CurrentDirectory + @"\data\version");
 
             }
